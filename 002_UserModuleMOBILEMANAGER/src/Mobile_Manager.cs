@@ -750,20 +750,20 @@ object GET_STATION_LIST_OnPush_1 ( Object __EventInfo__ )
             __context__.SourceCodeLine = 573;
             ACTIVE_CHANNEL_QR_CODE  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 575;
-            // GNACTIVECHANNEL is set from the numeric value of the matched CHANNELLISTINDEX, or of
-            // SET_CHANNEL itself when nothing matched. It is passed to GetChannelDetails as is,
-            // without the minus one used by the other requests.
+            // GNACTIVECHANNEL is the one-based slot: the numeric value of the matched
+            // CHANNELLISTINDEX, or of SET_CHANNEL itself when nothing matched, plus one. The request
+            // sends GNACTIVECHANNEL-1 like the others.
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( X == 0 ))  ) ) 
-                {GNACTIVECHANNEL = (ushort) ( Functions.Atoi( SET_CHANNEL ) ) ; }
+                {GNACTIVECHANNEL = (ushort) ( (Functions.Atoi( SET_CHANNEL ) + 1) ) ; }
             
             else 
                 {__context__.SourceCodeLine = 576;
-                GNACTIVECHANNEL = (ushort) ( Functions.Atoi( STRCHANNELS[ X ] . CHANNELLISTINDEX ) ) ; }
+                GNACTIVECHANNEL = (ushort) ( (Functions.Atoi( STRCHANNELS[ X ] . CHANNELLISTINDEX ) + 1) ) ; }
             
             __context__.SourceCodeLine = 579;
             GNREQUESTING = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 580;
-            FENLANIXMM . GetChannelDetails ( GSACTIVESTATION .ToString(), Functions.ItoA ( GNACTIVECHANNEL ).ToString()) ; 
+            FENLANIXMM . GetChannelDetails ( GSACTIVESTATION .ToString(), Functions.ItoA ( (int) ( GNACTIVECHANNEL -1 ) ).ToString()) ; 
             
             
             }
