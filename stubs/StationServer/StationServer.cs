@@ -91,15 +91,15 @@ namespace StationServer
 
             const string channel = "/stations/{sn}/channels/{i}";
             api.MapGet(channel, (string version, string sn, string i) => OnChannel(sn, i, c => Results.Ok(Details(c, version))));
-            api.MapPut(channel, (string sn, string i, JsonObject body) => OnChannel(sn, i, c =>
+            api.MapPut(channel, (string version, string sn, string i, JsonObject body) => OnChannel(sn, i, c =>
             {
                 if (body["name"] != null) c.Name = (string)body["name"];
                 if (body["enabled"] != null) c.Enabled = (bool)body["enabled"];
                 if (body["hidden"] != null) c.Hidden = (bool)body["hidden"];
                 if (body["pinSecured"] != null) c.PinSecured = (bool)body["pinSecured"];
                 var mic = body["audienceMic"];
-                if (mic?["muted"] != null) c.MicMuted = (bool)mic["muted"];
-                if (mic?["speakerMuted"] != null) c.MicMuted = (bool)mic["speakerMuted"];
+                var muted = version == "v3.0" ? "speakerMuted" : "muted";
+                if (mic?[muted] != null) c.MicMuted = (bool)mic[muted];
                 if (mic?["useQueue"] != null) c.UseQueue = (bool)mic["useQueue"];
                 return Results.Ok();
             }));
