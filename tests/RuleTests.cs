@@ -87,6 +87,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Station_WithNoChannels_BlanksTheEarlierStationsChannels()
+        {
+            using var rig = new Rig();
+            rig.State.Stations[1].Channels.Clear();
+            rig.Send("GET_STATION_LIST", "SELECT_STATION 1", "SELECT_STATION 2");
+            Assert.Equal("0", rig["NUMBER_OF_CHANNELS"]);
+            Assert.Equal("", rig["CHANNEL_NAME[1]"]);
+            Assert.Equal("", rig["CHANNEL_NAME[3]"]);
+            Assert.Null(rig["ERROR"]);
+        }
+
+        [Fact]
         public void Errors_ClearBusy_AndShowTheFailuresMessage()
         {
             using var rig = new Rig("API_TOKEN=wrong");

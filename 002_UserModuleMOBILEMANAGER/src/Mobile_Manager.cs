@@ -1345,10 +1345,10 @@ try
     __context__.SourceCodeLine = 818;
     NUMBER_OF_STATIONS  .Value = (ushort) ( LPSTATIONS ) ; 
     __context__.SourceCodeLine = 819;
-    // Clears from the new count up to 400 so entries left over from a longer earlier list do not
-    // stay on the panel. For 3 stations, slots 3 to 400 are cleared, then slots 1 to 3 are filled
-    // by the loop below. Slot 3 is cleared and then rewritten.
-    CLEARSTATIONLIST (  __context__ , ((ushort)(LPSTATIONS))) ; 
+    // Clears from the slot after the new count up to 400 so entries left over from a longer earlier
+    // list do not stay on the panel. For 3 stations, slots 4 to 400 are cleared, then slots 1 to 3
+    // are filled by the loop below. For 0 stations, slots 1 to 400 are cleared.
+    CLEARSTATIONLIST (  __context__ , ((ushort)((LPSTATIONS + 1)))) ; 
     __context__.SourceCodeLine = 821;
     ushort __FN_FOREND_VAL__1 = LPSTATIONS;
     ushort __FN_FORSTEP_VAL__1 = (ushort)1; 
@@ -1395,9 +1395,9 @@ try
     __context__.SourceCodeLine = 851;
     NUMBER_OF_CHANNELS  .Value = (ushort) ( LPCHANNELS ) ; 
     __context__.SourceCodeLine = 852;
-    // Clears from the new count through slot 4. For 2 channels, slots 2 to 4 are cleared and slots
-    // 1 and 2 are then refilled.
-    CLEARCHANNELLIST (  __context__ , ((ushort)(LPCHANNELS))) ; 
+    // Clears from the slot after the new count through slot 4. For 2 channels, slots 3 and 4 are
+    // cleared and slots 1 and 2 are then refilled. For 0 channels, slots 1 to 4 are cleared.
+    CLEARCHANNELLIST (  __context__ , ((ushort)((LPCHANNELS + 1)))) ; 
     __context__.SourceCodeLine = 854;
     ushort __FN_FOREND_VAL__1 = LPCHANNELS;
     ushort __FN_FORSTEP_VAL__1 = (ushort)1; 
