@@ -189,8 +189,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{1}/stations", gsIPAddress, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -237,8 +237,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{2}/stations/{1}/connectionState", gsIPAddress, SerialNumber, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -290,8 +290,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{2}/stations/{1}/channels", gsIPAddress, SerialNumber, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -338,8 +338,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -454,8 +454,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -579,8 +579,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/access", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -613,8 +613,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/access", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -659,8 +659,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/security/pin", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -705,8 +705,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/security/pin", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -747,8 +747,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/security/pin", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -780,8 +780,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/access/qrcode.png", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -865,8 +865,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/audienceMic/numberOfSpeakers", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -903,8 +903,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/audienceMic/nextSpeaker", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
@@ -935,8 +935,8 @@ namespace MobileConnect
             SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
-            SennHTTPSClient.PeerVerification = false;
-            SennHTTPSClient.HostVerification = false;
+            SennHTTPSClient.PeerVerification = true;
+            SennHTTPSClient.HostVerification = true;
 
             string url = String.Format("{0}/public/api/{3}/stations/{1}/channels/{2}/audienceMic/clearSpeakers", gsIPAddress, SerialNumber, ChannelIndex, gsAPIVersion);
             SennHTTPSRequest.Url.Parse(url);
