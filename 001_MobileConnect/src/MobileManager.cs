@@ -335,7 +335,8 @@ namespace MobileConnect
 
         public void GetChannelDetails(string SerialNumber, string ChannelIndex)
         {
-            SennHTTPSClient = new HttpsClient();
+            // A client of its own: the pin, ID, QR code and speaker calls below replace the shared one.
+            HttpsClient SennHTTPSClient = new HttpsClient();
             SennHTTPSRequest = new HttpsClientRequest();
 
             SennHTTPSClient.PeerVerification = true;
