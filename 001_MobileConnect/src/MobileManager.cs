@@ -486,14 +486,14 @@ namespace MobileConnect
 
         public void ChangeChannelName(string SerialNumber, string ChannelIndex, string Name)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             jObj["name"] = Name;
             PutChannelDetails(SerialNumber, ChannelIndex, jObj);
         }
 
         public void ChangeChannelEnabledState(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             if (state == 1)
             {
                 jObj["enabled"] = true;
@@ -507,7 +507,7 @@ namespace MobileConnect
 
         public void ChangeChannelHiddenState(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             if (state == 1)
             {
                 jObj["hidden"] = true;
@@ -521,7 +521,7 @@ namespace MobileConnect
 
         public void ChangeChannelPinSecureState(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             if (state == 1)
             {
                 jObj["pinSecured"] = true;
@@ -535,7 +535,7 @@ namespace MobileConnect
 
         public void ChangeChannelMicMuteState(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             if(gsAPIVersion == "v3.0")
             {
                 if (state == 1)
@@ -563,7 +563,7 @@ namespace MobileConnect
 
         public void ChangeChannelMicQueue(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj.RemoveAll();
+            jObj = new JObject();
             if (state == 1)
             {
                 jObj = JObject.Parse("{\"audienceMic\": {\"useQueue\":true}}");
@@ -588,7 +588,7 @@ namespace MobileConnect
             SennHTTPSRequest.RequestType = RequestType.Post;
             SennHTTPSRequest.Header.SetHeaderValue("Content-Type", "application/json");
             SennHTTPSRequest.Header.SetHeaderValue("Authorization", "Basic " + gsAPIToken);
-            SennHTTPSRequest.ContentString = JsonConvert.SerializeObject(jObj);
+            SennHTTPSRequest.ContentString = JsonConvert.SerializeObject(new JObject());
 
             try
             {
@@ -717,6 +717,7 @@ namespace MobileConnect
 
             try
             {
+                jObj = new JObject();
                 if (NewPin.Length == 6)
                 {
                     jObj["pinCode"] = NewPin;
