@@ -204,8 +204,6 @@ namespace MobileConnect
 
                 if (SennHTTPSTxResponse.Code == 200)
                 {
-                    var jO = new JsonSerializerSettings();
-                    jO.NullValueHandling = NullValueHandling.Ignore;
                     Stations = JsonConvert.DeserializeObject<List<StationData>>(SennHTTPSTxResponse.ContentString);
                     nNumberofStations = (short)Stations.Count;
                     
@@ -305,8 +303,6 @@ namespace MobileConnect
 
                 if (SennHTTPSTxResponse.Code == 200)
                 {
-                    var jO = new JsonSerializerSettings();
-                    jO.NullValueHandling = NullValueHandling.Ignore;
                     Channels = JsonConvert.DeserializeObject<List<ChannelData>>(SennHTTPSTxResponse.ContentString);
                     nNumberofChannels = (short)Channels.Count;
                     
