@@ -531,7 +531,6 @@ namespace MobileConnect
 
         public void ChangeChannelMicMuteState(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj = new JObject();
             if(gsAPIVersion == "v3.0")
             {
                 if (state == 1)
@@ -559,7 +558,6 @@ namespace MobileConnect
 
         public void ChangeChannelMicQueue(string SerialNumber, string ChannelIndex, UInt16 state)
         {
-            jObj = new JObject();
             if (state == 1)
             {
                 jObj = JObject.Parse("{\"audienceMic\": {\"useQueue\":true}}");
